@@ -1,0 +1,6 @@
+namespace Game.Character.CharacterController;
+
+public class HitEntity : MonoBehaviour
+{
+    public float Health = 100;
+}

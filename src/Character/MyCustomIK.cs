@@ -1,0 +1,12 @@
+namespace Game.Character.Extras;
+
+public class MyCustomIK : MonoBehaviour
+{
+    public Limb[] Limbs;
+
+    [Serializable]
+    public class Limb
+    {
+        public Transform target;
+    }
+}

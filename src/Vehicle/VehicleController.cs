@@ -1,0 +1,6 @@
+namespace Game.Vehicle;
+
+public class VehicleController : MonoBehaviour
+{
+    public VehicleSpecific VehicleSpecific;
+}

@@ -1,0 +1,6 @@
+namespace Game.Vehicle;
+
+public class VehicleSpecific : MonoBehaviour
+{
+    public GameObject PlayerOnlySkeleton;
+}

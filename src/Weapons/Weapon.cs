@@ -1,0 +1,5 @@
+namespace Game.Weapons;
+
+public class Weapon : MonoBehaviour
+{
+}
