@@ -131,7 +131,7 @@ namespace Game.Vehicle
             }
             else
             {
-                FindTargert();
+                FindTarget();
             }
         }
 
@@ -198,7 +198,7 @@ namespace Game.Vehicle
             }
         }
 
-        private void FindTargert()
+        private void FindTarget()
         {
             EntityList = EntityManager.Instance.FindAllClosestNPCs(transform.position,DetectionDistance,true);
             Ray cameraRay = Camera.main.ScreenPointToRay(TargetManager.Instance.CurrCrosshairPosition);
