@@ -43,7 +43,7 @@ namespace Game.Vehicle
         public float LeftAngleLimit = 90;
         public float RightAngleLimit = 110;
         public float TargetConusAngle = 25;
-        private float UpMultiplyer = 2f;
+        private float UpMultiplier = 2f;
 
         private SlowUpdateProc slowUpdate;
         private float t = 0;
@@ -187,9 +187,9 @@ namespace Game.Vehicle
             if (Target && Target.isActiveAndEnabled)
             {
                 CrossHairImage.color = Color.red;
-                // The crosshair sits 2/3 of UpMultiplyer above the enemy's position, lower than
-                // the arm's aim point at UpMultiplyer.
-                CrossHair.transform.position = Camera.main.WorldToScreenPoint(Target.transform.position+Vector3.up*UpMultiplyer*2/3);
+                // The crosshair sits 2/3 of UpMultiplier above the enemy's position, lower than
+                // the arm's aim point at UpMultiplier.
+                CrossHair.transform.position = Camera.main.WorldToScreenPoint(Target.transform.position+Vector3.up*UpMultiplier*2/3);
             }
             else
             {
@@ -214,8 +214,8 @@ namespace Game.Vehicle
                     if ((offset.z > 0) && (offset.x > 0) && (offset.x < 1) && (offset.y > 0) && (offset.y < 1))
                     {
                         // The two points only fix the ray's line, and the line is treated as
-                        // infinite. The enemy is measured at UpMultiplyer above its position.
-                        float distance = FindDistanceFromPointToLine(item.transform.position + Vector3.up * UpMultiplyer, cameraRay.origin + cameraRay.direction * DetectionDistance, cameraRay.origin + cameraRay.direction * DetectionDistance / 5);
+                        // infinite. The enemy is measured at UpMultiplier above its position.
+                        float distance = FindDistanceFromPointToLine(item.transform.position + Vector3.up * UpMultiplier, cameraRay.origin + cameraRay.direction * DetectionDistance, cameraRay.origin + cameraRay.direction * DetectionDistance / 5);
                         float distanceToPlayer = Vector3.Distance(item.transform.position, transform.position);
                         if (distance<=distanceToRay)
                         {
@@ -264,7 +264,7 @@ namespace Game.Vehicle
                         {
                             t = t + dt;
                         }
-                        IKPoint.position = Vector3.Lerp(IKPointParent.transform.position + IKPointStartPosition, Target.transform.position + Vector3.up * UpMultiplyer, t);
+                        IKPoint.position = Vector3.Lerp(IKPointParent.transform.position + IKPointStartPosition, Target.transform.position + Vector3.up * UpMultiplier, t);
                         IKPoint.rotation = Quaternion.LookRotation(gun.transform.position-Target.transform.position);
                         // Rotate turns about local axes, so the order of these turns changes the
                         // final hand pose.
