@@ -14,11 +14,11 @@ namespace Game.PickUps
         protected override void TakePickUp()
         {
             CollectionPickUpsManager.Instance.ElementWasTaken(gameObject);
-            int addedMoneyVar = 300;
+            int addedMoney = 300;
             // The log message and the balance change use the same amount, so the shown reward
             // always matches what is added.
-            InGameLogManager.Instance.RegisterNewMessage(MessageType.Money, addedMoneyVar.ToString());
-            PlayerInfoManager.Instance.ChangeInfoValue(PlayerInfoType.Money, addedMoneyVar, true);
+            InGameLogManager.Instance.RegisterNewMessage(MessageType.Money, addedMoney.ToString());
+            PlayerInfoManager.Instance.ChangeInfoValue(PlayerInfoType.Money, addedMoney, true);
             if (collectionPickupSound)
             {
                 PointSoundManager.Instance.PlaySoundAtPoint(PlayerManager.Instance.Player.transform.position,
